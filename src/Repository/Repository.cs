@@ -1,6 +1,8 @@
 using NepflixProject.Models;
 using NPoco;
 using NPoco.Expressions;
+using System.Configuration;
+using System.Data.Common;
 using System.Web;
 
 namespace NepflixProject.Repository
@@ -8,18 +10,19 @@ namespace NepflixProject.Repository
     public class Repository
     {
         /// <summary>
-        /// One shared static database instance, created when the type is first used, serves every
-        /// repository.
+        /// Each use gets a database instance of its own, as one NPoco Database can't serve
+        /// concurrent requests.
         /// </summary>
-        public static IDatabase db = Connect();
+        public static IDatabase db => Connect();
         /// <summary>
-        /// Uses the SqlClient provider for SQL Server.
+        /// Uses the connection string and provider named "Nepflixdb" in Web.config.
         /// </summary>
         private static Database Connect()
         {
+            var setting = ConfigurationManager.ConnectionStrings["Nepflixdb"];
             return new Database(
-                      "Server=tcp:moviesql.database.example,1433;Initial Catalog=Nepflixdb;Persist Security Info=true;User ID=<db-user>;Password=<db-password>;MultipleActiveResultSets=true;Encrypt=True;TrustServerCertificate=False;Connection Timeout=30;",
-                      "System.Data.SqlClient");
+                      setting.ConnectionString,
+                      DatabaseType.Resolve("", setting.ProviderName), DbProviderFactories.GetFactory(setting.ProviderName));
         }
     }
 }

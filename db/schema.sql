@@ -1,0 +1,23 @@
+CREATE TABLE IF NOT EXISTS Movie (
+    Id INT AUTO_INCREMENT PRIMARY KEY,
+    Language VARCHAR(50),
+    ReleasedDate DATETIME NOT NULL,
+    IsFeatured INT NOT NULL DEFAULT 0,
+    IsTrending INT NOT NULL DEFAULT 0,
+    Country VARCHAR(100),
+    Genres VARCHAR(255)
+);
+
+CREATE TABLE IF NOT EXISTS Series (
+    Id INT AUTO_INCREMENT PRIMARY KEY,
+    SeriesId VARCHAR(50),
+    PosterUrl VARCHAR(500),
+    SeriesTitle VARCHAR(255),
+    Language VARCHAR(50),
+    Country VARCHAR(100)
+);
+
+CREATE TABLE IF NOT EXISTS Episode (
+    SeriesId VARCHAR(50),
+    EpisodeNo INT NOT NULL
+);
