@@ -24,11 +24,11 @@ namespace NepflixProject.Repository
         }
         public List<dynamic> GetAll(string seriesType)
         {
-            return db.Fetch<Series>().Where(x => x.Language == seriesType.ToString()).Select(x => new { x.Id, x.SeriesId, x.PosterUrl, x.SeriesTitle }).ToList<dynamic>(); ;
+            return db.Fetch<Series>().Where(x => x.Language == seriesType.ToString()).Select(x => new { x.Id, x.SeriesId, x.PosterUrl, x.SeriesTitle }).ToList<dynamic>();
         }
         public List<dynamic> GetAllByCountry(string countryName)
         {
-            return db.Fetch<Series>().Where(x => x.Country.ToUpper() == countryName.ToUpper()).Select(x => new { x.Id, x.SeriesId, x.PosterUrl, x.SeriesTitle }).ToList<dynamic>(); ;
+            return db.Fetch<Series>().Where(x => x.Country.ToUpper() == countryName.ToUpper()).Select(x => new { x.Id, x.SeriesId, x.PosterUrl, x.SeriesTitle }).ToList<dynamic>();
         }
 
         public List<Episode> GetEpisodes(string seriesId)
